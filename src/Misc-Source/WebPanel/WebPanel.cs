@@ -12,6 +12,7 @@ using System.ComponentModel.Design;
 using Infragistics.WebUI.Design;
 using System.Xml;
 using Infragistics.WebUI.Misc.Util;
+using Infragistics.WebUI.Misc.RenderUtils;
 
 namespace Infragistics.WebUI.Misc
 {

@@ -1,0 +1,20 @@
+<%@ Page Language="C#" %>
+<html>
+<head><title>WebGroupBox</title></head>
+<body>
+<form id="form1" runat="server">
+  <%-- Each box writes its own style block and both use the shared class iggrpbxbrdr; the later block's
+       rule wins, so the up-level box comes last to keep its own border. --%>
+  <igmisc:WebGroupBox ID="Options" runat="server" Text="Options (down-level)" BrowserTarget="DownLevel"
+      BorderColor="SteelBlue" Width="320px">
+    <asp:CheckBox ID="Express" runat="server" Text="Express delivery" />
+  </igmisc:WebGroupBox>
+  <br />
+  <igmisc:WebGroupBox ID="Shipping" runat="server" Text="Shipping" TitleAlignment="Center" ForeColor="DarkBlue"
+      BorderColor="SteelBlue" BorderStyle="Solid" BorderWidth="2px" Width="320px">
+    <asp:Label ID="NameLabel" runat="server" Text="Name: " AssociatedControlID="Name" />
+    <asp:TextBox ID="Name" runat="server" />
+  </igmisc:WebGroupBox>
+</form>
+</body>
+</html>
