@@ -5,6 +5,7 @@ using System.IO;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
+using Style = Infragistics.WebUI.Shared.Style;
 using Infragistics.WebUI.Misc;
 using Infragistics.WebUI.Shared;
 using Infragistics.WebUI.WebControls;
@@ -61,6 +62,7 @@ namespace Misc.Tests
 			this.Panel.AutoPostBack.ExpandedStateChanged = false;
 			this.Panel.ClientSideEvents.ExpandedStateChanging = "onChanging";
 			this.Panel.BackColor = Color.Yellow;
+			((Style)this.Panel.ControlStyle).Cursor = Cursors.Wait;
 			this.Panel.Expanded = false;
 		}
 	}
@@ -132,9 +134,9 @@ namespace Misc.Tests
 			Assert.Contains("collapsedUrl=\"/down.gif\"", panel);
 			Assert.Contains(">Kept</td>", panel);
 			Assert.Contains("var P1_props=[\"P1\",\"P1\",false,true,1,[[\"onChanging\",true],[\"\",false] ]", panel);
-			Assert.Contains(".P1_ctl{background-color:Yellow;}", panel);
+			Assert.Contains(".P1_ctl{background-color:Yellow;cursor:wait;}", panel);
 			Assert.Contains(".P1_hdrxpnd{color:Red;}", panel);
-			Assert.Contains(".P1_hdrhovr{cursor:pointer;}".Replace("pointer", "hand"), panel);
+			Assert.Contains(".P1_hdrhovr{cursor:hand;}", panel);
 			Assert.Contains(".P1_pnl{padding-top:7px;}", panel);
 			Assert.Contains(panel, second);
 		}

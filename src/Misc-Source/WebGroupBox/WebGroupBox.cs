@@ -10,10 +10,6 @@ namespace Infragistics.WebUI.Misc
 	/// <summary>
 	/// A box with a border and a title around its child controls: a FIELDSET with a LEGEND for up-level browsers, a table for down-level ones.
 	/// </summary>
-	[
-		DefaultProperty("Text"),
-		IntellisenseTargetNamespace("http://schemas.vendor.example/ASPNET/WebControls/WebMisc")
-	]
 	public class WebGroupBox : WebPanelBase
 	{
 		private MiscRenderBase renderer = null;

@@ -41,8 +41,7 @@ ig_WebPanel.prototype.setExpanded = function (expanded)
 		return;
 	this.expanded = expanded;
 	this.show(this.expandEffect == 1);
-	if (this.hidden)
-		this.hidden.value = encodeURIComponent('<WebPanel Expanded="' + expanded + '"></WebPanel>');
+	this.hidden.value = encodeURIComponent('<WebPanel Expanded="' + expanded + '"></WebPanel>');
 	ig_fireEvent(this, this.events[1][0]);
 	if (this.events[0][1] || this.events[1][1])
 		__doPostBack(this.uniqueId, "");
