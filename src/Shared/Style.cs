@@ -11,7 +11,7 @@ namespace Infragistics.WebUI.Shared
 	{
 		// marks the style as set, for ASP.NET's own emptiness test, when one of the properties below is set
 		private const int CustomBit = 0x10000000;
-		private static readonly string[] CustomKeys = { "BackgroundImage", "Cursor", "PaddingTop", "PaddingRight", "PaddingBottom", "PaddingLeft" };
+		private static readonly string[] CustomKeys = { "BackgroundImage", "Cursor", Padding.TopKey, Padding.RightKey, Padding.BottomKey, Padding.LeftKey };
 
 		private Padding padding;
 
@@ -176,6 +176,8 @@ namespace Infragistics.WebUI.Shared
 	[TypeConverter(typeof(ExpandableObjectConverter))]
 	public class Padding
 	{
+		internal const string TopKey = "PaddingTop", RightKey = "PaddingRight", BottomKey = "PaddingBottom", LeftKey = "PaddingLeft";
+
 		private readonly Style style;
 
 		internal Padding(Style style)
@@ -186,29 +188,29 @@ namespace Infragistics.WebUI.Shared
 		[DefaultValue(typeof(Unit), ""), NotifyParentProperty(true)]
 		public Unit Top
 		{
-			get { return this.Get("PaddingTop"); }
-			set { this.style.Set("PaddingTop", value); }
+			get { return this.Get(TopKey); }
+			set { this.style.Set(TopKey, value); }
 		}
 
 		[DefaultValue(typeof(Unit), ""), NotifyParentProperty(true)]
 		public Unit Right
 		{
-			get { return this.Get("PaddingRight"); }
-			set { this.style.Set("PaddingRight", value); }
+			get { return this.Get(RightKey); }
+			set { this.style.Set(RightKey, value); }
 		}
 
 		[DefaultValue(typeof(Unit), ""), NotifyParentProperty(true)]
 		public Unit Bottom
 		{
-			get { return this.Get("PaddingBottom"); }
-			set { this.style.Set("PaddingBottom", value); }
+			get { return this.Get(BottomKey); }
+			set { this.style.Set(BottomKey, value); }
 		}
 
 		[DefaultValue(typeof(Unit), ""), NotifyParentProperty(true)]
 		public Unit Left
 		{
-			get { return this.Get("PaddingLeft"); }
-			set { this.style.Set("PaddingLeft", value); }
+			get { return this.Get(LeftKey); }
+			set { this.style.Set(LeftKey, value); }
 		}
 
 		/// <summary>
@@ -216,7 +218,7 @@ namespace Infragistics.WebUI.Shared
 		/// </summary>
 		public void Reset()
 		{
-			foreach (string key in new[] { "PaddingTop", "PaddingRight", "PaddingBottom", "PaddingLeft" })
+			foreach (string key in new[] { TopKey, RightKey, BottomKey, LeftKey })
 				this.style.Remove(key);
 		}
 
