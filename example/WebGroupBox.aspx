@@ -3,8 +3,6 @@
 <head><title>WebGroupBox</title></head>
 <body>
 <form id="form1" runat="server">
-  <%-- Each box writes its own style block and both use the shared class iggrpbxbrdr; the later block's
-       rule wins, so the up-level box comes last to keep its own border. --%>
   <igmisc:WebGroupBox ID="Options" runat="server" Text="Options (down-level)" BrowserTarget="DownLevel"
       BorderColor="SteelBlue" Width="320px">
     <asp:CheckBox ID="Express" runat="server" Text="Express delivery" />

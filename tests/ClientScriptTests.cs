@@ -58,11 +58,18 @@ setTimeout(function () {{
 		public void HeaderClickChangesTheState(string query, string cancel, string expected)
 		{
 			string html = Host.Shared.Get("ClientPage.test?" + query);
+			string dom = DumpDom(string.Format(Page, Resource("Infragistics.WebUI.Shared.js.ig_shared.js"),
+				Resource("Infragistics.WebUI.Misc.WebPanel.js.ig_webpanel.js"), cancel, html));
+			Assert.Equal(expected, Regex.Match(dom, "<pre id=\"result\">(.*?)</pre>").Groups[1].Value);
+		}
+
+		// Loads the page in headless Chromium and returns the DOM its scripts leave.
+		internal static string DumpDom(string page)
+		{
 			string dir = Path.Combine(Path.GetTempPath(), "misc-chromium-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(dir);
 			string file = Path.Combine(dir, "page.html");
-			File.WriteAllText(file, string.Format(Page, Resource("Infragistics.WebUI.Shared.js.ig_shared.js"),
-				Resource("Infragistics.WebUI.Misc.WebPanel.js.ig_webpanel.js"), cancel, html));
+			File.WriteAllText(file, page);
 
 			ProcessStartInfo start = new ProcessStartInfo("chromium", "--headless --no-sandbox --disable-gpu --disable-quic --no-first-run " +
 				"--disable-background-networking --disable-component-update --disable-sync --virtual-time-budget=3000 " +
@@ -74,7 +81,7 @@ setTimeout(function () {{
 				chromium.BeginErrorReadLine();
 				string dom = chromium.StandardOutput.ReadToEnd();
 				chromium.WaitForExit(60000);
-				Assert.Equal(expected, Regex.Match(dom, "<pre id=\"result\">(.*?)</pre>").Groups[1].Value);
+				return dom;
 			}
 		}
 

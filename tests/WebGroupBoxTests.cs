@@ -23,6 +23,9 @@ namespace Misc.Tests
 			down.BackColor = Color.Yellow;
 			this.Form1.Controls.Add(up);
 			this.Form1.Controls.Add(down);
+			// a second box of each level, with no border of its own
+			this.Form1.Controls.Add(new WebGroupBox { ID = "G3", Text = "  " });
+			this.Form1.Controls.Add(new WebGroupBox { ID = "G4", BrowserTarget = BrowserTarget.DownLevel });
 		}
 	}
 
@@ -42,7 +45,27 @@ namespace Misc.Tests
 			Assert.Contains("<col width=\"5px\" />", html);
 			Assert.Contains("<td rowspan=\"2\" style=\"padding:0 3;\">Old</td>", html);
 			Assert.Contains("<td class=\"iggrpbxbrdr G2_brdr\" style=\"border-bottom:None;border-right:None;\">", html);
-			Assert.Contains("<style type=\"text/css\">.iggrpbxbrdr{border-color:Gray;border-width:1px;border-style:Solid;}.G2_ctl{background-color:Yellow;}.G2_brdr{border-color:Blue;}</style>", html);
+			// the shared class is written once, by the first box; the down-level border class carries the whole border
+			Assert.Contains("<style type=\"text/css\">.G2_ctl{background-color:Yellow;}.G2_brdr{border-color:Blue;border-width:1px;border-style:Solid;}</style>", html);
+			Assert.Contains("<fieldset id=\"G3\" class=\"iggrpbxbrdr\"></fieldset>", html);
+			Assert.Contains("<style type=\"text/css\">.G4_brdr{border-color:Gray;border-width:1px;border-style:Solid;}</style>", html);
+		}
+
+		[Fact]
+		public void EveryBoxKeepsItsOwnBorderInTheBrowser()
+		{
+			string html = Host.Shared.Get("GroupBoxPage.test");
+			string dom = ClientScriptTests.DumpDom("<html><body>" + html + @"<script>
+var borders = [""G1"", ""G2"", ""G3"", ""G4""].map(function (id) {
+	var s = getComputedStyle(document.querySelector(""#"" + id + "" td[colspan]"") || document.getElementById(id));
+	return s.borderBottomColor + "" "" + s.borderBottomStyle + "" "" + s.borderBottomWidth;
+});
+document.body.insertAdjacentHTML(""beforeend"", ""<pre id=result>"" + borders.join(""|"") + ""</pre>"");
+</script></body></html>");
+
+			// the up-level box without a border has the browser's fieldset border in the default colour
+			Assert.Equal("rgb(0, 0, 255) dashed 2px|rgb(0, 0, 255) solid 1px|rgb(128, 128, 128) groove 2px|rgb(128, 128, 128) solid 1px",
+				Regex.Match(dom, "<pre id=\"result\">(.*?)</pre>").Groups[1].Value);
 		}
 	}
 }

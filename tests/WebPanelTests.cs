@@ -168,6 +168,11 @@ namespace Misc.Tests
 			// the border cells: the control's border colour over the default 1px solid border
 			Assert.Contains("style=\"border-color:Blue;border-width:1px;border-style:Solid;border-bottom:None;border-right:None;\"", html);
 			Assert.DoesNotContain("<style", html);
+
+			// up-level: the FIELDSET carries the control's border inline too
+			box = new WebGroupBox { ID = "Box", BackColor = Color.Ivory, BorderColor = Color.SteelBlue };
+			box.Site = new DesignSite { Component = box };
+			Assert.Contains("<fieldset id=\"Box\" style=\"background-color:Ivory;border-color:SteelBlue;\">", Render(box));
 		}
 
 		internal static string Render(Control control)

@@ -6,7 +6,7 @@ namespace Infragistics.WebUI.Misc.RenderUtils
 	using Style = Infragistics.WebUI.Shared.Style;
 
 	/// <summary>
-	/// Base of the WebGroupBox renderers: "ctl" leaves the border to "brdr", whose default is 1px solid Gray under the class iggrpbxbrdr.
+	/// Base of the WebGroupBox renderers: "ctl" leaves the border to "brdr", the control's border over the default 1px solid Gray one of the class iggrpbxbrdr.
 	/// </summary>
 	public abstract class GroupBoxRenderBase : MiscRenderBase
 	{
@@ -30,13 +30,14 @@ namespace Infragistics.WebUI.Misc.RenderUtils
 			Style control = (Style)this.owner.ControlStyle;
 			this.Classes["ctl"].AttributeList = BorderAttributes;
 			Style border = new Style();
-			// only what the control sets, so that the default border fills the rest
+			// the control's own border over the whole default one, so that this class needs no other
 			if (!control.BorderColor.IsEmpty)
 				border.BorderColor = control.BorderColor;
 			if (control.BorderStyle != BorderStyle.NotSet)
 				border.BorderStyle = control.BorderStyle;
 			if (!control.BorderWidth.IsEmpty)
 				border.BorderWidth = control.BorderWidth;
+			border.MergeWith(this.Classes["default_brdr"].Style);
 			this.Classes.Add(new CssStyleClass("brdr", false, border, null));
 		}
 

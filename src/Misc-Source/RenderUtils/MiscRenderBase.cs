@@ -116,7 +116,7 @@ namespace Infragistics.WebUI.Misc.RenderUtils
 		}
 
 		/// <summary>
-		/// Returns a style block with a rule for each class that writes anything, default classes first; "" when there is none or in design mode.
+		/// Returns a style block with a rule for each class that writes anything and is not yet on the page, default classes first; "" when there is none or in design mode.
 		/// </summary>
 		public string RegisterAllCssClasses()
 		{
@@ -127,10 +127,22 @@ namespace Infragistics.WebUI.Misc.RenderUtils
 				foreach (CssStyleClass cssClass in this.Classes)
 				{
 					string css = cssClass.IsDefault == defaults ? cssClass.GetCssText(this.owner) : string.Empty;
-					if (css.Length > 0)
+					if (css.Length > 0 && !this.IsWrittenOnPage(cssClass))
 						rules.Append('.').Append(this.GetClassName(cssClass)).Append('{').Append(css).Append("}\r\n");
 				}
 			return rules.Length == 0 ? string.Empty : "<style type=\"text/css\">\r\n" + rules + "</style>";
+		}
+
+		// A class with a fixed name is shared by the controls of a page: only the first block that needs it writes it,
+		// so that it comes before the controls' own classes, which then win over it.
+		private bool IsWrittenOnPage(CssStyleClass cssClass)
+		{
+			if (cssClass.Name == null || this.owner.Page == null)
+				return false;
+			string key = typeof(CssStyleClass).FullName + ":" + cssClass.Name;
+			bool written = this.owner.Page.Items.Contains(key);
+			this.owner.Page.Items[key] = true;
+			return written;
 		}
 	}
 }

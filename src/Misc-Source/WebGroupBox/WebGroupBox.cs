@@ -83,6 +83,9 @@ namespace Infragistics.WebUI.Misc
 		/// </summary>
 		protected override void Render(HtmlTextWriter writer)
 		{
+			// a designer renders without PreRender
+			if (this.IsDesignMode)
+				this.Renderer.PrepareStyleDefaults();
 			this.Renderer.VisitObjects(writer);
 			writer.Write(this.renderer.RegisterAllCssClasses());
 		}
