@@ -10,22 +10,32 @@ namespace Misc.Tests
 {
 	public class GroupBoxPage : TestPage
 	{
+		WebGroupBox up = new WebGroupBox { ID = "G1", Text = "Box", TitleAlignment = Infragistics.WebUI.Misc.TextAlignment.Center };
+		WebGroupBox down = new WebGroupBox { ID = "G2", Text = "Old", BrowserTarget = BrowserTarget.DownLevel };
+
 		protected override void OnInit(EventArgs e)
 		{
 			base.OnInit(e);
-			WebGroupBox up = new WebGroupBox { ID = "G1", Text = "Box", TitleAlignment = Infragistics.WebUI.Misc.TextAlignment.Center, ForeColor = Color.Red };
-			up.BorderColor = Color.Blue;
-			up.BorderStyle = BorderStyle.Dashed;
-			up.BackColor = Color.Yellow;
 			up.Controls.Add(new Literal { Text = "child" });
-			WebGroupBox down = new WebGroupBox { ID = "G2", Text = "Old", BrowserTarget = BrowserTarget.DownLevel };
-			down.BorderColor = Color.Blue;
-			down.BackColor = Color.Yellow;
 			this.Form1.Controls.Add(up);
 			this.Form1.Controls.Add(down);
 			// a second box of each level, with no border of its own
 			this.Form1.Controls.Add(new WebGroupBox { ID = "G3", Text = "  " });
 			this.Form1.Controls.Add(new WebGroupBox { ID = "G4", BrowserTarget = BrowserTarget.DownLevel });
+		}
+
+		// the styles are set in code on the first request only
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
+			if (this.IsPostBack)
+				return;
+			up.ForeColor = Color.Red;
+			up.BorderColor = Color.Blue;
+			up.BorderStyle = BorderStyle.Dashed;
+			up.BackColor = Color.Yellow;
+			down.BorderColor = Color.Blue;
+			down.BackColor = Color.Yellow;
 		}
 	}
 
@@ -34,7 +44,8 @@ namespace Misc.Tests
 		[Fact]
 		public void RendersFieldsetUpLevelAndTableDownLevel()
 		{
-			string html = Regex.Replace(Host.Shared.Get("GroupBoxPage.test"), @"\s*\n\s*", "");
+			string page = Host.Shared.Get("GroupBoxPage.test");
+			string html = Regex.Replace(page, @"\s*\n\s*", "");
 
 			// up-level: the control's own class gets the border back, the default class keeps only its colour
 			Assert.Contains("<fieldset id=\"G1\" class=\"iggrpbxbrdr G1_ctl\"><legend align=\"Center\" style=\"color:Red;\">Box</legend>child</fieldset>", html);
@@ -49,6 +60,10 @@ namespace Misc.Tests
 			Assert.Contains("<style type=\"text/css\">.G2_ctl{background-color:Yellow;}.G2_brdr{border-color:Blue;border-width:1px;border-style:Solid;}</style>", html);
 			Assert.Contains("<fieldset id=\"G3\" class=\"iggrpbxbrdr\"></fieldset>", html);
 			Assert.Contains("<style type=\"text/css\">.G4_brdr{border-color:Gray;border-width:1px;border-style:Solid;}</style>", html);
+
+			// the boxes' styles survive the postback
+			string again = Host.Shared.Post("GroupBoxPage.test", page, "x=1");
+			Assert.Equal(page.Substring(page.IndexOf("<span id=\"log\">")), again.Substring(again.IndexOf("<span id=\"log\">")));
 		}
 
 		[Fact]

@@ -18,6 +18,7 @@ namespace Misc.Tests
 		protected override void OnInit(EventArgs e)
 		{
 			base.OnInit(e);
+			this.Culture = "de-DE";
 			WebPanel panel = NewPanel("P1");
 			panel.Header.Text = "Title";
 			panel.Header.TextAlignment = Infragistics.WebUI.Misc.TextAlignment.Left;
@@ -27,6 +28,7 @@ namespace Misc.Tests
 			panel.Header.CollapsedAppearance.Style.BackColor = Color.Gray;
 			panel.PanelStyle.BackgroundImage = "bg.gif";
 			panel.Width = Unit.Pixel(300);
+			panel.Height = new Unit(2.5, UnitType.Em);
 			panel.JavaScriptFileName = this.Request.QueryString["js"] ?? "";
 			this.Form1.Controls.Add(panel);
 		}
@@ -94,9 +96,9 @@ namespace Misc.Tests
 			Assert.Contains("<td class=\"P1_hdrxpnd\" id=\"P1_header\" align=\"Left\"", html);
 			Assert.Matches("<img id=\"P1_header_img\" collapsedUrl=\"/WebResource.axd[^\"]+\" expandedUrl=\"/WebResource.axd[^\"]+\" src=\"/WebResource.axd[^\"]+\" style=\"float:right\" />Title</td>", html);
 			Assert.Contains("<td class=\"P1_pnl\" id=\"P1_content\" style=\"width:100%;height:100%;\">&nbsp;</td>", html);
-			Assert.Contains("var P1_props=[\"P1\",\"P1\",true,true,1,[[\"\",false],[\"\",false] ],\"P1_pnl\",[\"P1_hdrxpnd\",\"P1_hdrxpnd P1_hdrclps\",\"\" ],0,300 ];\r\nvar P1=ig_CreateWebPanel(\"P1\",P1_props);", html);
+			Assert.Contains("var P1_props=[\"P1\",\"P1\",true,true,1,[[\"\",false],[\"\",false] ],\"P1_pnl\",[\"P1_hdrxpnd\",\"P1_hdrxpnd P1_hdrclps\",\"\" ],2.5,300 ];\r\nvar P1=ig_CreateWebPanel(\"P1\",P1_props);", html);
 			// a class is written only for a region whose style writes something: the hover appearance is empty
-			Assert.Contains("<style type=\"text/css\">\r\n.P1_ctl{width:300px;}\r\n.P1_hdrxpnd{background-color:Navy;cursor:pointer;padding-left:4px;}\r\n" +
+			Assert.Contains("<style type=\"text/css\">\r\n.P1_ctl{height:2.5em;width:300px;}\r\n.P1_hdrxpnd{background-color:Navy;cursor:pointer;padding-left:4px;}\r\n" +
 				".P1_hdrclps{background-color:Gray;}\r\n.P1_pnl{background-image:url(bg.gif);}\r\n</style>", html);
 			Assert.Equal(2, html.Split(new[] { "<script src=\"/WebResource.axd?d=" }, StringSplitOptions.None).Length - 1);
 
@@ -105,6 +107,8 @@ namespace Misc.Tests
 			Assert.Contains("<script src=\"/scripts/ig_shared.js\" type=\"text/javascript\"></script>", html);
 			Assert.Contains("<script src=\"/scripts/ig_webpanel.js\" type=\"text/javascript\"></script>", html);
 			Assert.DoesNotContain("<script src=\"/WebResource.axd", html);
+			html = Host.Shared.Get("PanelPage.test?js=http://cdn.example/scripts/ig_webpanel.js");
+			Assert.Contains("<script src=\"http://cdn.example/scripts/ig_shared.js\" type=\"text/javascript\"></script>", html);
 		}
 
 		[Theory]

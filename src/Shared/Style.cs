@@ -26,6 +26,13 @@ namespace Infragistics.WebUI.Shared
 		}
 
 		/// <summary>
+		/// Creates a style that keeps its values in the state bag of its control.
+		/// </summary>
+		public Style(StateBag bag) : base(bag)
+		{
+		}
+
+		/// <summary>
 		/// Gets or sets the URL of the background image.
 		/// </summary>
 		[DefaultValue(""), NotifyParentProperty(true), UrlProperty]

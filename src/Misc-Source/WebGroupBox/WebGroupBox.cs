@@ -50,7 +50,7 @@ namespace Infragistics.WebUI.Misc
 		/// </summary>
 		protected override System.Web.UI.WebControls.Style CreateControlStyle()
 		{
-			return new Infragistics.WebUI.Shared.Style(this.IsTrackingViewState);
+			return new Infragistics.WebUI.Shared.Style(this.ViewState);
 		}
 
 		private MiscRenderBase Renderer

@@ -59,9 +59,8 @@ namespace Infragistics.WebUI.Misc
 				Panel.JavaScriptFileName.Length > 0 &&
 				Panel.JavaScriptFileName.Trim().Length > 0)
 			{
-				commonJSFileName = System.IO.Path.GetDirectoryName(Panel.JavaScriptFileName);
-				commonJSFileName = System.IO.Path.Combine(commonJSFileName,System.IO.Path.GetFileName("/ig_common/20053clr20/scripts/ig_shared.js"));
-				commonJSFileName = commonJSFileName.Replace("\\", "/");
+				commonJSFileName = Panel.JavaScriptFileName.Replace("\\", "/");
+				commonJSFileName = commonJSFileName.Substring(0, commonJSFileName.LastIndexOf('/') + 1) + System.IO.Path.GetFileName("/ig_common/20053clr20/scripts/ig_shared.js");
 			}
 			if (Panel.JavaScriptFileName == null || Panel.JavaScriptFileName.Length <= 0)
 			{
@@ -99,8 +98,8 @@ namespace Infragistics.WebUI.Misc
 								createClientSideEventsPropArray(),
 								"\"" + GetResolvedClassNameString("pnl") + "\"",
 								createHeaderPropArray(),
-								Panel.Height.Value.ToString(),
-								Panel.Width.Value.ToString()
+								Panel.Height.Value.ToString(System.Globalization.CultureInfo.InvariantCulture),
+								Panel.Width.Value.ToString(System.Globalization.CultureInfo.InvariantCulture)
 							};
 
 			return convertStringArrayToPropArray(arProps);
