@@ -60,7 +60,7 @@ namespace Infragistics.WebUI.Misc
 				Panel.JavaScriptFileName.Trim().Length > 0)
 			{
 				commonJSFileName = Panel.JavaScriptFileName.Replace("\\", "/");
-				commonJSFileName = commonJSFileName.Substring(0, commonJSFileName.LastIndexOf('/') + 1) + System.IO.Path.GetFileName("/ig_common/20053clr20/scripts/ig_shared.js");
+				commonJSFileName = commonJSFileName.Substring(0, commonJSFileName.LastIndexOf('/') + 1) + "ig_shared.js";
 			}
 			if (Panel.JavaScriptFileName == null || Panel.JavaScriptFileName.Length <= 0)
 			{
@@ -72,7 +72,7 @@ namespace Infragistics.WebUI.Misc
 
 			//register the webpanel client side script
 			ClientScript.ResolveAndRegisterClientScriptInclude(
-				"", "Infragistics.WebUI.Misc.WebPanel.js.ig_webpanel.js", (Panel.JavaScriptFileName != null && Panel.JavaScriptFileName.Length > 0) ? Panel.JavaScriptFileName : "", "ig_webpanel.js", 
+				"", WebPanel.JS_ResourcePath, (Panel.JavaScriptFileName != null && Panel.JavaScriptFileName.Length > 0) ? Panel.JavaScriptFileName : "", "ig_webpanel.js", 
 				this.Panel, "igpanel", typeof(WebPanel));
 		}
 

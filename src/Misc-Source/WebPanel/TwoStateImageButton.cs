@@ -69,7 +69,7 @@ namespace Infragistics.WebUI.Misc
 			get
 			{	
 				return (this.ExpandedImageUrl == null || this.ExpandedImageUrl.Length == 0 ? 
-					ResolveResourceUrl(typeof(WebPanel), "Infragistics.WebUI.Misc.WebPanel.img.igpnl_up.gif" ) : 
+					ResolveResourceUrl(typeof(WebPanel), WebPanelDefaultConstants.RES_ExpansionIndicator_Image_Up ) : 
 					ResolveUrl(this.ExpandedImageUrl));
 			}
 		}   
@@ -82,7 +82,7 @@ namespace Infragistics.WebUI.Misc
 			get
 			{	
 				return (this.ExpandedImageUrl == null || this.ExpandedImageUrl.Length == 0 ? 
-					ResolveResourceUrl(typeof(WebPanel), "Infragistics.WebUI.Misc.WebPanel.img.igpnl_up.gif" ) : 
+					ResolveResourceUrl(typeof(WebPanel), WebPanelDefaultConstants.RES_ExpansionIndicator_Image_Up ) : 
 					ResolveUrl(this.ExpandedImageUrl));
 			}
 		}   
@@ -95,7 +95,7 @@ namespace Infragistics.WebUI.Misc
 			get
 			{	
 				return (this.CollapsedImageUrl == null || this.CollapsedImageUrl.Length == 0 ? 
-					ResolveResourceUrl(typeof(WebPanel), "Infragistics.WebUI.Misc.WebPanel.img.igpnl_dwn.gif" ) : 
+					ResolveResourceUrl(typeof(WebPanel), WebPanelDefaultConstants.RES_ExpansionIndicator_Image_Down ) : 
 					ResolveUrl(this.CollapsedImageUrl));
 			}
 		}   
