@@ -166,8 +166,8 @@ namespace Infragistics.WebUI.Misc
 			sStartupScript.Append ("var ").Append( GetWebSafeUniqueID () ).Append ("_props=").Append (createControlPropArray()).Append(";\r\n");
 			sStartupScript.Append("var ").Append(sUniqueID).Append("=").Append("ig_CreateWebPanel(\"").Append(sUniqueID).Append("\",").Append(sUniqueID).Append("_props);");
 
-			string startbuildOuputKey = String.Format(System.Globalization.CultureInfo.InvariantCulture, "_{0}_start", Panel.UniqueID);		
-			string registerResponse = Infragistics.WebUI.Shared.Util.ClientScript.RegisterScriptBlock(this.Panel, typeof(WebPanel), startbuildOuputKey, sStartupScript, true, 0);
+			string startupScriptKey = String.Format(System.Globalization.CultureInfo.InvariantCulture, "_{0}_start", Panel.UniqueID);		
+			string registerResponse = Infragistics.WebUI.Shared.Util.ClientScript.RegisterScriptBlock(this.Panel, typeof(WebPanel), startupScriptKey, sStartupScript, true, 0);
 
 			if (registerResponse.Length > 1)
 			{

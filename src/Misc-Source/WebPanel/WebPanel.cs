@@ -366,14 +366,14 @@ namespace Infragistics.WebUI.Misc
 		{
 			get
 			{
-				object obj1 = ViewState["Expanded"];
-				if (obj1 == null)
+				object obj = ViewState["Expanded"];
+				if (obj == null)
 				{
 					return true;
 				}
 				else
 				{
-					return (bool)obj1;
+					return (bool)obj;
 				}
 			}
 			set
@@ -396,14 +396,14 @@ namespace Infragistics.WebUI.Misc
 		{
 			get
 			{
-				object obj1 = ViewState["ExpandEffect"];
-				if (obj1 == null)
+				object obj = ViewState["ExpandEffect"];
+				if (obj == null)
 				{
 					return Infragistics.WebUI.Misc.ExpandEffect.Slide;
 				}
 				else
 				{
-					return (ExpandEffect)obj1;
+					return (ExpandEffect)obj;
 				}
 			}
 			set
@@ -440,14 +440,14 @@ namespace Infragistics.WebUI.Misc
 		{
 			get
 			{
-				object obj1 = ViewState["js"];
-				if (obj1 == null)
+				object obj = ViewState["js"];
+				if (obj == null)
 				{
 					return "";
 				}
 				else
 				{
-					return (string)obj1;
+					return (string)obj;
 				}
 			}
 			set
@@ -775,8 +775,8 @@ namespace Infragistics.WebUI.Misc
 			if ( oldExpanded != this.Expanded )
 			{
 				this.Expanded = oldExpanded;
-				bool preCancelPostBackType = this.OnExpandedStateChanging();
-				if ( !preCancelPostBackType )
+				bool cancel = this.OnExpandedStateChanging();
+				if ( !cancel )
 				{
 					this.Expanded = !this.Expanded;
 					return true;
